@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class jAHit : jHit
+{
+    public jAHit()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class jBHit : jHit
+{
+    public jBHit()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class jCHit : jHit
+{
+    public jCHit()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class jSuperHit : jHit
+{
+    public bool Enabled;
+
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class SAncestry : jSuperHit
+{
+
+    public SAncestry()
+    {
+        
+    }
+
+    public new void Awake()
+    {
+        Name = "SAncestry";
+        Trigger = 2;
+        Damage = 100;
+        AnimName = "super_ancestry";
+        TargetMove = 100.0f;
+        SelfDamage = false;
+
+        Enabled = StoreController.Data.PlayerSett.Ram_SAncestry;
+
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class SDoctor : jSuperHit 
+{
+
+	public SDoctor()
+    {
+        
+    }
+    public new void Awake()
+    {
+        Name = "SDoctor";
+        Trigger = 2;
+        Damage = 120;
+        AnimName = "super_doctor";
+        TargetAnimName = "take_dmg_shock";
+        TargetMove = 0f;
+        SelfDamage = false;
+
+        Enabled = StoreController.Data.PlayerSett.Tiger_SDoctor;
+    }
+}

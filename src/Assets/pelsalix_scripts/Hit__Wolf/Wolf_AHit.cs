@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Wolf_AHit : jAHit
+{
+
+    public Wolf_AHit()
+    {
+        Name = "AHit";
+        Trigger = 1;
+        Damage = 10;
+        AnimName = "hand_attack1";
+        TargetAnimName = "take_dmg1";
+        TargetMove = 10.0f;
+        SelfDamage = false;
+    }
+}

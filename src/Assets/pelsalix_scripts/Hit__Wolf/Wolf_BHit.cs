@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Wolf_BHit : jBHit {
+
+    public Wolf_BHit()
+    {
+        Name = "BHit";
+        Trigger = 2;
+        Damage = 20;
+        AnimName = "leg_attack1";
+        TargetAnimName = "take_dmg1";
+        TargetMove = 20.0f;
+        SelfDamage = false;
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Wolf_CHit : jCHit {
+
+    public Wolf_CHit()
+    {
+        Name = "CHit";
+        Trigger = 2;
+        Damage = 30;
+        AnimName = "head_attack1";
+        TargetAnimName = "take_dmg1";
+        TargetMove = 30.0f;
+        SelfDamage = false;
+    }
+}
