@@ -47,7 +47,7 @@ public class BanchList
 				else
 				{
 					EnabledCount++;
-					_H=BList[i].Hits[i];
+					_H=BList[i].Hits[_lvl];
 					
 					if (BList[i].Size==_lvl+1) BList[i].Enabled=false;
 				}
