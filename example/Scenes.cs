@@ -151,6 +151,7 @@ namespace Example
 			Button("BPause", canvas, () => player.GamePause());
 			Button("BS", canvas, () => player.ButtonS());
 			Button("BMenu", canvas, () => player.ToggleMenu(true));
+			Button("BMute", canvas, () => player.ButtonMute());
 			Panel(canvas, () => player.ToggleSound(), () => player.ToggleMusic(), () => player.GoMainMenu(), () => player.ButtonQuit(), () => player.ToggleMenu(false));
 
 			GameObject units = Obj("CharUnits");

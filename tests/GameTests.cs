@@ -185,23 +185,21 @@ public class GameTests
 		Do("click BB", "wait 0.5");
 		Assert.Equal(health - 40, E.Health, 3);
 
-		Do("wait 1.6");
-		P.DmgController.Energy = 90;
-		Approach();
-		Do("click BA", "wait 0.5");
-		Assert.True(Find("BS").GetComponent<Image>().enabled);
-		P.SuperStabilityKoef = 100;
-		health = E.Health;
-		Do("click BS", "wait 0.5");
+		// Energy filled by a hit shows the super button; S deals the good or the self-damage variant.
+		void Super(int stability)
+		{
+			Do("wait 1.6");
+			P.DmgController.Energy = 90;
+			Approach();
+			Do("click BA", "wait 0.5");
+			Assert.True(Find("BS").GetComponent<Image>().enabled);
+			P.SuperStabilityKoef = stability;
+			health = stability == 100 ? E.Health : P.Health;
+			Do("click BS", "wait 0.5");
+		}
+		Super(100);
 		Assert.Equal(health - 100, E.Health, 3);
-
-		Do("wait 1.6");
-		P.DmgController.Energy = 90;
-		Approach();
-		Do("click BA", "wait 0.5");
-		P.SuperStabilityKoef = 0;
-		health = P.Health;
-		Do("click BS", "wait 0.5");
+		Super(0);
 		Assert.Equal(health - 100, P.Health, 3);
 	}
 

@@ -64,7 +64,7 @@ namespace UnityEngine
 			while (any)
 			{
 				any = false;
-				foreach (MonoBehaviour mb in Behaviours(false))
+				foreach (MonoBehaviour mb in Behaviours())
 				{
 					if (mb.started || !Alive(mb)) continue;
 					mb.started = any = true;
@@ -103,19 +103,16 @@ namespace UnityEngine
 
 		static bool Alive(Component c) { return c && c.gameObject.activeInHierarchy; }
 
-		static List<MonoBehaviour> Behaviours(bool started)
+		static List<MonoBehaviour> Behaviours()
 		{
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject go in Objects)
-				foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
-					if (mb.started || !started) list.Add(mb);
-			return list;
+			return Objects.SelectMany(go => go.GetComponents<MonoBehaviour>()).ToList();
 		}
 
+		// To the started scripts of active objects.
 		static void Call(string message)
 		{
-			foreach (MonoBehaviour mb in Behaviours(true))
-				if (Alive(mb)) Send(mb, message);
+			foreach (MonoBehaviour mb in Behaviours())
+				if (mb.started && Alive(mb)) Send(mb, message);
 		}
 
 		static void Kill(Object o)
@@ -275,7 +272,7 @@ namespace UnityEngine
 		static readonly System.Random random = new System.Random();
 
 		// The maximum is excluded.
-		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
+		public static int Range(int min, int max) { return random.Next(min, max); }
 
 		// The maximum is included.
 		public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
