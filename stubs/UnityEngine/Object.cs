@@ -75,8 +75,6 @@ namespace UnityEngine
 			return new GameObject(name, false) { build = build };
 		}
 
-		public bool activeSelf { get { return active; } }
-
 		public bool activeInHierarchy
 		{
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }

@@ -20,8 +20,7 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
-		public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
+		public static Quaternion identity { get { return new Quaternion(); } }
 	}
 
 	public struct Color
@@ -39,7 +38,6 @@ namespace UnityEngine
 
 	public struct LayerMask
 	{
-		public int value;
 	}
 
 	public class Sprite : Object
