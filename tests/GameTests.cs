@@ -201,6 +201,12 @@ public class GameTests
 		Assert.Equal(health - 100, E.Health, 3);
 		Super(0);
 		Assert.Equal(health - 100, P.Health, 3);
+
+		// A press that continues no chain gives the button's own hit.
+		Do("wait 1.6", "click BA", "wait 0.5", "click BA", "wait 0.5");
+		health = E.Health;
+		Do("click BA", "wait 0.5");
+		Assert.Equal(health - 10, E.Health, 3);
 	}
 
 	[Fact]

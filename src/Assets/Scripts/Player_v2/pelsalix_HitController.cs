@@ -114,12 +114,13 @@ public class pelsalix_HitController : MonoBehaviour
 		if (!CUnit.onHit)
 		{
 			//действия если время еще не ушло. . .  проверка по цепочкам. по времени.если все залочили сработал и конец
+			_hit=null;
 			if (inTime && Banch_list.EnabledCount!=0)
 			{
 				hitLevel++;
 				_hit=Banch_list.Check(_btn,hitLevel);
 			}
-			else
+			if (_hit==null)
 			{
 				hitLevel=0;
 				Banch_list.Reset();
