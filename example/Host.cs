@@ -115,7 +115,7 @@ namespace Example
 		}
 
 		// The screen as text: each active object's text, sprite, toggle, value and bar length,
-		// each pup's position and health, and the mixers' volumes.
+		// each pup's position and health, each sound that plays, and the mixers' volumes.
 		public static string Show()
 		{
 			List<string> lines = new List<string>();
@@ -133,6 +133,8 @@ namespace Example
 				if (go.name.EndsWith("_out")) lines.Add(go.name + ": length " + go.transform.localScale.x.ToString("0.00", CultureInfo.InvariantCulture));
 				CharUnit unit = go.GetComponent<CharUnit>();
 				if (unit) lines.Add(go.name + ": x " + go.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture) + ", health " + (int)unit.Health);
+				AudioSource audio = go.GetComponent<AudioSource>();
+				if (audio && audio.isPlaying) lines.Add(go.name + ": playing " + audio.clip.name);
 			}
 			if (Scenes.Music != null && Scenes.Music.GetFloat("MyExposedParam", out float music) && Scenes.Sound.GetFloat("MyExposedParam", out float sound))
 				lines.Add("volume: music " + music + " dB, sound " + sound + " dB");
