@@ -259,6 +259,15 @@ public class GameTests
 		Assert.Equal(1, Sett.Losts);
 		Assert.DoesNotContain("-- scene", Do("wait 4.8"));
 		Assert.Contains("-- scene PromotionScreen", Do("wait 0.3"));
+
+		// Both knocked out in one frame: the round ends once, as lost.
+		Start();
+		Fight();
+		P.Health = E.Health = 0;
+		string shown = Do("wait 0.1", "show");
+		Assert.Contains("\"Round LOST\"", shown);
+		Assert.DoesNotContain("\"Round WIN\"", shown);
+		Assert.Contains("\"Round 2\"", Do("wait 5", "show"));
 	}
 
 	[Fact]

@@ -280,7 +280,7 @@ public class Player : MonoBehaviour {
 				StartCoroutine(DoEndRound(RPC));
 				RPC.anim.Play("die");
 			}
-			if (REC.Health < 0 || REC.Health == 0)
+			else if (REC.Health < 0 || REC.Health == 0)
 			{
 				//Lost Enemy's
 				Message("Round WIN", new Color(255, 255, 255));
