@@ -8,7 +8,7 @@ public class SAncestry : jSuperHit
         
     }
 
-    public new void Awake()
+    public void Awake()
     {
         Name = "SAncestry";
         Trigger = 2;

@@ -8,7 +8,7 @@ public class SBRam1 : jSuperHit
         
     }
 
-    public new void Awake()
+    public void Awake()
     {
         Name = "SBRam1";
         Trigger = 2;

@@ -7,7 +7,7 @@ public class SRam1 : jSuperHit {
         
     }
 
-    public new void Awake()
+    public void Awake()
     {
         Name = "SRam1";
         Trigger = 2;

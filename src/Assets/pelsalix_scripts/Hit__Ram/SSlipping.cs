@@ -7,7 +7,7 @@ public class SSlipping : jSuperHit
         
     }
 
-    public new void Awake()
+    public void Awake()
     {
         Name = "SSlipping";
         Trigger = 2;

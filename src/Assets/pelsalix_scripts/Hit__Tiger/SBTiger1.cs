@@ -8,7 +8,7 @@ public class SBTiger1 : jSuperHit
         
     }
 
-    public new void Awake()
+    public void Awake()
     {
         Name = "SBTiger1";
         Trigger = 2;

@@ -7,7 +7,7 @@ public class SDoctor : jSuperHit
     {
         
     }
-    public new void Awake()
+    public void Awake()
     {
         Name = "SDoctor";
         Trigger = 2;

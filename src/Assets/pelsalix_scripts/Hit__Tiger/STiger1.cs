@@ -7,7 +7,7 @@ public class STiger1 : jSuperHit {
         
     }
 
-    public new void Awake()
+    public void Awake()
     {
         Name = "STiger1";
         Trigger = 2;

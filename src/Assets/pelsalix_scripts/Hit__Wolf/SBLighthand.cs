@@ -8,7 +8,7 @@ public class SBLighthand : jSuperHit
         
     }
 
-    public new void Awake()
+    public void Awake()
     {
         Name = "SBLighthand";
         Trigger = 2;

@@ -8,7 +8,7 @@ public class SBRosomaha : jSuperHit
         
     }
 
-    public new void Awake()
+    public void Awake()
     {
 		Name = "SBRosomaha";
         Trigger = 2;

@@ -8,7 +8,7 @@ public class SLighthand : jSuperHit
         
     }
 
-    public new void Awake()
+    public void Awake()
     {
         Name = "Lighthand";
         Trigger = 2;

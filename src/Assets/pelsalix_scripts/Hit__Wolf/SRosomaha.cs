@@ -8,7 +8,7 @@ public class SRosomaha : jSuperHit
         
     }
 
-    public new void Awake()
+    public void Awake()
     {
         Name = "Rosomaha";
         Trigger = 2;
