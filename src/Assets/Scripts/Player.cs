@@ -411,7 +411,7 @@ public class Player : MonoBehaviour {
 				_resname = "Pups/Effects/Salut1";
 			else
 				_resname = "Pups/Effects/Salut2";
-			GameObject obj = (GameObject)Instantiate(Resources.Load(_resname), new Vector3(0, 2, 0), transform.rotation);
+			Instantiate(Resources.Load(_resname), new Vector3(0, 2, 0), transform.rotation);
 		}
 		StartCoroutine(GoOUT());
 	}

@@ -83,7 +83,6 @@ public class PlayerAvatar : MonoBehaviour {
         pcolors[4] = new Color32(255, 255, 255,255);
 		loadSelection ();
 
-		cells = new Image[3];
 		cells = this.GetComponentsInChildren<Image> ();
 		setCellsImages (selected_num);
 	}

@@ -49,9 +49,6 @@ public class StartGame : MonoBehaviour {
         toggleSound.isOn = !StoreController.Data.PlayerSett.MuteSound;
         
         menuPanel.SetActive(false);
-
-        Color col_main  = new Color32(90, 160, 10, 255);
-        Color col_frame = new Color32(255, 140, 0, 255);
 	}
 
 	void Update () {

@@ -61,7 +61,7 @@ public class pelsalix_DamageController : MonoBehaviour {
 		if (CurrHit.SelfDamage)
 		{
 			Vector3 Location=new Vector3(transform.position.x, transform.position.y, -2);
-			GameObject Flash = (GameObject)Instantiate(Resources.Load("Pups/Effects/Flash"),
+			Instantiate(Resources.Load("Pups/Effects/Flash"),
 							Location,transform.rotation);	
 			ApplyDamage(CurrHit,unit.onSuperHit,_crit);	
 			if (StoreController.Data.GameParam.Mode==0) StoreController.Data.PlayerSett.AntiSuperHits++; //Это был супер-удар по себе. засчитываем стату.

@@ -47,7 +47,7 @@ public class jAtack1 : pelsalix_Algorithm
         }
         else
         {
-            playerDiff = (int)StoreController.Data.PlayerSett.difficult;
+            playerDiff = StoreController.Data.PlayerSett.difficult;
             if (playerDiff == 0) {
                 pause = 2f;
             }
@@ -67,17 +67,6 @@ public class jAtack1 : pelsalix_Algorithm
 		if (!inPause){
 			Self.onDefence = false;
 			Self.anim.SetBool ("onDefence", false);
-			float f_distance =  Enemy.transform.position.x - Self.transform.position.x;
-			
-			int direction = 1;	
-			if(f_distance < 0) 
-			{
-				direction = -1;
-			}
-			else 
-			{
-				direction = 1;
-			}	
 			distX = Enemy.transform.position.x;
 
 			if (CurrHit.Trigger == 1){

@@ -23,7 +23,7 @@ public class Salut1 : MonoBehaviour {
         transform.localScale = sca;
        
         
-        GetComponent<Salut1>().GetComponent<Animator>().SetFloat("kSpeed", rand);
+        GetComponent<Animator>().SetFloat("kSpeed", rand);
         StartCoroutine(SalutFire());
 	}
 
