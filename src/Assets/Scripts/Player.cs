@@ -69,15 +69,15 @@ public class Player : MonoBehaviour {
 		LoadPups();
 
 		inStart = true;
-		bool m1 = StoreController.Data.PlayerSett.MuteMusic;
-		bool m2 = StoreController.Data.PlayerSett.MuteSound;
-		MuteMusic(m1);
-		MuteSound(m2);
+		bool musicMuted = StoreController.Data.PlayerSett.MuteMusic;
+		bool soundMuted = StoreController.Data.PlayerSett.MuteSound;
+		MuteMusic(musicMuted);
+		MuteSound(soundMuted);
 		menuPanel = GameObject.Find("PanelMenu");
 		toggleSound = GameObject.Find("ToggleSound").GetComponent<Toggle>();
 		toggleMusic = GameObject.Find("ToggleMusic").GetComponent<Toggle>();
-		toggleMusic.isOn = !m1;
-		toggleSound.isOn = !m2;
+		toggleMusic.isOn = !musicMuted;
+		toggleSound.isOn = !soundMuted;
 		menuPanel.SetActive(false);
 
 		fon1 = GameObject.Find("game_background1");

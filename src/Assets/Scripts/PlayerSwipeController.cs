@@ -28,8 +28,8 @@ public class PlayerSwipeController : MonoBehaviour, IDragHandler, IBeginDragHand
 			return;
 		}
 		
-		float post = eventData.delta.y;
-		if (post < 0) {
+		float y = eventData.delta.y;
+		if (y < 0) {
 			PlayerScript.PrevClick ();
 		} else {
 			PlayerScript.NextClick ();

@@ -188,14 +188,14 @@ public class pelsalix_DamageController : MonoBehaviour {
 			if (_crit)
 			{
 				Vector3 Location=new Vector3(transform.position.x, transform.position.y+3.5f, -2);
-				GameObject Flash = (GameObject)Instantiate(Resources.Load("Pups/Effects/CritDamage"),Location,transform.rotation);	
-				Flash.GetComponent<CritDamage>().SetValue((int)_D);
+				GameObject CritText = (GameObject)Instantiate(Resources.Load("Pups/Effects/CritDamage"),Location,transform.rotation);	
+				CritText.GetComponent<CritDamage>().SetValue((int)_D);
 			}
 			else
 			{
 				Vector3 Location=new Vector3(transform.position.x, transform.position.y+3.5f, -2);
-				GameObject Flash = (GameObject)Instantiate(Resources.Load("Pups/Effects/HealthFly"),Location,transform.rotation);	
-				Flash.GetComponent<HealthFly>().SetValue((int)_D);
+				GameObject DamageText = (GameObject)Instantiate(Resources.Load("Pups/Effects/HealthFly"),Location,transform.rotation);	
+				DamageText.GetComponent<HealthFly>().SetValue((int)_D);
 			}
 		}
 		

@@ -137,7 +137,7 @@ public class pelsalix_HitController : MonoBehaviour
 			CUnit.onHit=true;
 			setCount(1.5f);
 			
-			Vector3 Z=CUnit.transform.position;Z.z=0.9f;CUnit.transform.position=Z;
+			Vector3 pos=CUnit.transform.position;pos.z=0.9f;CUnit.transform.position=pos;
 		}
 		
 	}

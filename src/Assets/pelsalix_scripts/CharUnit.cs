@@ -71,7 +71,6 @@ public class CharUnit : MonoBehaviour {
         Attack_AnimStop();
     }
 
-    //--GUI30
 
 
     public float scale_koef;
